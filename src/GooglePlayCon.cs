@@ -18,19 +18,19 @@ public class GooglePlayCon : MonoBehaviour {
 
 	// _____Google Play_____
 	public void Conection(){
-		GooglePlayConnection.Instance.Connect();
+		GooglePlayConnection.instance.connect();
 	}
 
 	public void Disconection(){
-		GooglePlayConnection.Instance.Disconnect();
+		GooglePlayConnection.instance.disconnect();
 	}
 
 	public void Achieve(){
-		GooglePlayManager.Instance.ShowAchievementsUI();
+		GooglePlayManager.instance.ShowAchievementsUI();
 	}
 	
 	public void Leader(){
-		GooglePlayManager.Instance.ShowLeaderBoardsUI();
+		GooglePlayManager.instance.showLeaderBoardsUI();
 	}
 
 	// ______Google___Adsc___

@@ -1,0 +1,6 @@
+public static class Enums
+{
+    public enum Targets
+    {
+    }
+}
