@@ -38,6 +38,14 @@ public class GameServices : MonoBehaviour
         // Keeps this object, and its event subscriptions, alive across scene loads.
         DontDestroyOnLoad(gameObject);
     }
+    void OnLevelWasLoaded(int level)
+    {
+        // Signs in once the player reaches the level named by levelToConnect.
+        if (Application.loadedLevelName == levelToConnect)
+        {
+            Connect();
+        }
+    }
     void OnApplicationQuit()
     {
         Disconnect();

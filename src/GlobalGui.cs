@@ -38,8 +38,8 @@ public static class GlobalGui
     {
         set
         {
-            // Unlike the other setters, this raises no event.
             currentTargetR = value;
+            EventManager.CastChangeTarget(value);
         }
         get
         {

@@ -54,6 +54,7 @@ public class Scene : IDisposable
 	public void Dispose()
 	{
 		Application.Quit();
+		Time.timeScale = 1;
 		GlobalBike.Accel = GlobalBike.Freno = GlobalBike.Der = GlobalBike.Izq = false;
 		GlobalBike.PlayerIsOutR = false;
 		PlayerPrefs.DeleteAll();
