@@ -53,10 +53,12 @@ private IDMoto ID;
 			if(ID.Walker.Speed<80)
 			{
 				Anim.SetBool("GSDer",true);
+				Anim.SetBool("GFDer",false);
 			}
 			else
 			{
 				Anim.SetBool("GFDer",true);
+				Anim.SetBool("GSDer",false);
 			}
 			
 		}
@@ -70,10 +72,12 @@ private IDMoto ID;
 			if(ID.Walker.Speed<80)
 			{
 				Anim.SetBool("GSIzq",true);
+				Anim.SetBool("GFIzq",false);
 			}
 			else
 			{
 				Anim.SetBool("GFIzq",true);
+				Anim.SetBool("GSIzq",false);
 			}
 		}
 		else

@@ -15,6 +15,7 @@ public class ControlPlayer : MonoBehaviour
     public bool DesAccel = false;
     public bool CentripetaIzq = false;
     public bool CentripetaDer = false;
+    Coroutine autoDesAccel;
 
     IEnumerator AutoDesAccel()
     {
@@ -22,6 +23,7 @@ public class ControlPlayer : MonoBehaviour
         // throttle is pressed again.
         yield return new WaitForSeconds(2.5f);
         DesAccel = true;
+        autoDesAccel = null;
     }
     void OnEnable()
     {
@@ -183,9 +185,14 @@ public class ControlPlayer : MonoBehaviour
     {
         if (!GlobalBike.isStopped)
         {
-            if (!ID.Inp.Acel && !DesAccel)
+            if (!ID.Inp.Acel && !DesAccel && autoDesAccel == null)
             {
-                StartCoroutine(AutoDesAccel());
+                autoDesAccel = StartCoroutine(AutoDesAccel());
+            }
+            if (ID.Inp.Acel && autoDesAccel != null)
+            {
+                StopCoroutine(autoDesAccel);
+                autoDesAccel = null;
             }
             if (ID.Inp.Acel && DesAccel)
             {

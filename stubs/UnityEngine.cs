@@ -22,7 +22,7 @@ namespace UnityEngine
 		static double time, fixedTime;
 		static int frame;
 
-		internal class Routine
+		internal class Routine : Coroutine
 		{
 			public MonoBehaviour Owner;
 			public IEnumerator Body;
@@ -131,6 +131,10 @@ namespace UnityEngine
 		}
 	}
 
+	public class Coroutine
+	{
+	}
+
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
@@ -147,9 +151,16 @@ namespace UnityEngine
 	{
 		internal bool awake, started, destroyed;
 
-		public void StartCoroutine(IEnumerator routine)
+		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			Engine.Advance(new Engine.Routine { Owner = this, Body = routine });
+			var r = new Engine.Routine { Owner = this, Body = routine };
+			Engine.Advance(r);
+			return r;
+		}
+
+		public void StopCoroutine(Coroutine routine)
+		{
+			Engine.Routines.Remove((Engine.Routine)routine);
 		}
 	}
 
