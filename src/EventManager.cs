@@ -5,7 +5,7 @@
 public static class EventManager
 {
     public delegate void ActivatorEventHandler();
-    public delegate void ActivatorEventHandlerET(Enums.Targets T);
+    public delegate void ActivatorEventHandlerET(Enums.Targets target);
     public static event ActivatorEventHandler ActivePause;
     public static event ActivatorEventHandlerET OnChangeTarget;
     public static event ActivatorEventHandler OnChangePilotSkin;
@@ -92,11 +92,11 @@ public static class EventManager
             ActivePause();
         }
     }
-    public static void CastChangeTarget(Enums.Targets T)
+    public static void CastChangeTarget(Enums.Targets target)
     {
         if (OnChangeTarget != null)
         {
-            OnChangeTarget(T);
+            OnChangeTarget(target);
         }
     }
     public static void CastChangePilotSkin()

@@ -5,9 +5,9 @@ using System.Collections.Generic;
 /// </summary>
 public static class GlobalServices
 {
-    public delegate void ServicesEventHandlarSI(string S, int I);
+    public delegate void ServicesEventHandlarSI(string leaderboardId, int score);
     public delegate void ServicesEventHandler();
-    public delegate void ServicesEventHandlerS(string S);
+    public delegate void ServicesEventHandlerS(string achievementId);
     public static event ServicesEventHandler OnShowAchievements;
     public static event ServicesEventHandler OnShowLeaderboards;
     public static event ServicesEventHandlerS OnReportAchievement;
@@ -35,18 +35,18 @@ public static class GlobalServices
             OnShowLeaderboards();
         }
     }
-    public static void CastReportAchievement(string S)
+    public static void CastReportAchievement(string achievementId)
     {
         if (OnReportAchievement != null)
         {
-            OnReportAchievement(S);
+            OnReportAchievement(achievementId);
         }
     }
-    public static void CastSubmitScore(string S, int I)
+    public static void CastSubmitScore(string leaderboardId, int score)
     {
         if (OnSubmitScore != null)
         {
-            OnSubmitScore(S, I);
+            OnSubmitScore(leaderboardId, score);
         }
     }
    
